@@ -79,14 +79,14 @@ internal sealed class _SmallBasicProgram
     /// </summary>
     internal static void zgadywanie()
     {
-        // GetRandomNumber(48) yields 1 to 48. The displayed value is that plus one, for example a
-        // raw 7 shows as 8.
-        wyl = Microsoft.SmallBasic.Library.Math.GetRandomNumber(48);
+        // GetRandomNumber(49) - 1 yields 0 to 48. The displayed value is that plus one, for example a
+        // raw 0 shows as 1.
+        wyl = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
         pra = (wyl + 1);
         Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodp, pra);
         while (true)
         {
-            wylo = Microsoft.SmallBasic.Library.Math.GetRandomNumber(48);
+            wylo = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
             // Comparing raw draws is enough, because adding 1 to each keeps distinct values
             // distinct.
             if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wyl != wylo))
@@ -98,7 +98,7 @@ internal sealed class _SmallBasicProgram
         }
         while (true)
         {
-            wylos = Microsoft.SmallBasic.Library.Math.GetRandomNumber(48);
+            wylos = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
             if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And(
                         (wyl != wylos), 
                         (wylo != wylos))))
@@ -110,7 +110,7 @@ internal sealed class _SmallBasicProgram
         }
         while (true)
         {
-            wyloso = Microsoft.SmallBasic.Library.Math.GetRandomNumber(48);
+            wyloso = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
             if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(
                         (wyloso != wyl), 
                         (wyloso != wylo)), 
@@ -123,7 +123,7 @@ internal sealed class _SmallBasicProgram
         }
         while (true)
         {
-            wylosowana = Microsoft.SmallBasic.Library.Math.GetRandomNumber(48);
+            wylosowana = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
             if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(
                         (wylosowana != wyl), 
                         (wylosowana != wylo)), 
@@ -135,11 +135,11 @@ internal sealed class _SmallBasicProgram
                 break;
             }
         }
-        // The last draw excludes five of 48 raw values, so at least 43 remain and the loop always
+        // The last draw excludes five of 49 raw values, so at least 44 remain and the loop always
         // ends. Each earlier loop excludes fewer.
         while (true)
         {
-            wy = Microsoft.SmallBasic.Library.Math.GetRandomNumber(48);
+            wy = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
             if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(
                         (wy != wyl), 
                         (wy != wylo)), 

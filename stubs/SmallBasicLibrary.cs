@@ -48,6 +48,11 @@ namespace Microsoft.SmallBasic.Library
             return a.Number + b.Number;
         }
 
+        public static Primitive operator -(Primitive a, Primitive b)
+        {
+            return a.Number - b.Number;
+        }
+
         public static Primitive operator ==(Primitive a, Primitive b)
         {
             return a.text == b.text ? "True" : "False";

@@ -28,6 +28,7 @@ public sealed class ProgramTests : Xunit.IClassFixture<ProgramTests.Run>
         System.Text.RegularExpressions.Match range = System.Text.RegularExpressions.Regex.Match(
             run.Look(form => form.Controls.OfType<System.Windows.Forms.Label>().Single().Text), @"od (\d+) do (\d+)");
         int low = int.Parse(range.Groups[1].Value), high = int.Parse(range.Groups[2].Value);
+        System.Collections.Generic.HashSet<int> shown = new System.Collections.Generic.HashSet<int>();
         System.Collections.Generic.HashSet<string> draws = new System.Collections.Generic.HashSet<string>();
         for (int press = 0; press < 300; press++)
         {
@@ -35,9 +36,12 @@ public sealed class ProgramTests : Xunit.IClassFixture<ProgramTests.Run>
             int[] numbers = run.Boxes().Select(int.Parse).ToArray();
             Xunit.Assert.Equal(6, numbers.Distinct().Count());
             Xunit.Assert.All(numbers, number => Xunit.Assert.InRange(number, low, high));
+            shown.UnionWith(numbers);
             draws.Add(string.Join(",", numbers));
         }
         Xunit.Assert.True(draws.Count > 1, "a later press draws again");
+        Xunit.Assert.Contains(low, shown);
+        Xunit.Assert.Contains(high, shown);
     }
 
     [Xunit.Fact]
