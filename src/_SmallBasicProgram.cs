@@ -4,47 +4,47 @@
 /// </summary>
 internal sealed class _SmallBasicProgram 
 {
-    private static Microsoft.SmallBasic.Library.Primitive tbxodp;
+    private static Microsoft.SmallBasic.Library.Primitive tbxodpowiedz1;
 
-    private static Microsoft.SmallBasic.Library.Primitive tbxodpo;
+    private static Microsoft.SmallBasic.Library.Primitive tbxodpowiedz2;
 
-    private static Microsoft.SmallBasic.Library.Primitive tbxodpow;
+    private static Microsoft.SmallBasic.Library.Primitive tbxodpowiedz3;
 
-    private static Microsoft.SmallBasic.Library.Primitive tbxodpowi;
+    private static Microsoft.SmallBasic.Library.Primitive tbxodpowiedz4;
 
-    private static Microsoft.SmallBasic.Library.Primitive tbxodpowiedz;
+    private static Microsoft.SmallBasic.Library.Primitive tbxodpowiedz5;
 
-    private static Microsoft.SmallBasic.Library.Primitive tbxo;
+    private static Microsoft.SmallBasic.Library.Primitive tbxodpowiedz6;
 
     private static Microsoft.SmallBasic.Library.Primitive btnzgadnij;
 
     /// <summary>
-    /// Raw draws (wyl, wylo, wylos, wyloso, wylosowana, wy) are kept apart from the shown values so
-    /// that later loops can compare against them.
+    /// Raw draws (wylosowana1 to wylosowana6) are kept apart from the shown values (prawidlowa1 to
+    /// prawidlowa6) so that later loops can compare against them.
     /// </summary>
-    private static Microsoft.SmallBasic.Library.Primitive wyl;
+    private static Microsoft.SmallBasic.Library.Primitive wylosowana1;
 
-    private static Microsoft.SmallBasic.Library.Primitive pra;
+    private static Microsoft.SmallBasic.Library.Primitive prawidlowa1;
 
-    private static Microsoft.SmallBasic.Library.Primitive wylo;
+    private static Microsoft.SmallBasic.Library.Primitive wylosowana2;
 
-    private static Microsoft.SmallBasic.Library.Primitive praw;
+    private static Microsoft.SmallBasic.Library.Primitive prawidlowa2;
 
-    private static Microsoft.SmallBasic.Library.Primitive wylos;
+    private static Microsoft.SmallBasic.Library.Primitive wylosowana3;
 
-    private static Microsoft.SmallBasic.Library.Primitive prawi;
+    private static Microsoft.SmallBasic.Library.Primitive prawidlowa3;
 
-    private static Microsoft.SmallBasic.Library.Primitive wyloso;
+    private static Microsoft.SmallBasic.Library.Primitive wylosowana4;
 
-    private static Microsoft.SmallBasic.Library.Primitive prawid;
+    private static Microsoft.SmallBasic.Library.Primitive prawidlowa4;
 
-    private static Microsoft.SmallBasic.Library.Primitive wylosowana;
+    private static Microsoft.SmallBasic.Library.Primitive wylosowana5;
 
-    private static Microsoft.SmallBasic.Library.Primitive prawidlowa;
+    private static Microsoft.SmallBasic.Library.Primitive prawidlowa5;
 
-    private static Microsoft.SmallBasic.Library.Primitive wy;
+    private static Microsoft.SmallBasic.Library.Primitive wylosowana6;
 
-    private static Microsoft.SmallBasic.Library.Primitive pr;
+    private static Microsoft.SmallBasic.Library.Primitive prawidlowa6;
 
     /// <summary>
     /// Builds the window: a title text, one button, and six boxes stacked 50 pixels apart from
@@ -58,12 +58,12 @@ internal sealed class _SmallBasicProgram
         Microsoft.SmallBasic.Library.GraphicsWindow.BackgroundColor = (Microsoft.SmallBasic.Library.Primitive)"#999900";
         Microsoft.SmallBasic.Library.GraphicsWindow.Title = (Microsoft.SmallBasic.Library.Primitive)"K&Malinowski Zgadula";
         Microsoft.SmallBasic.Library.GraphicsWindow.DrawBoundText(130, 20, 130, (Microsoft.SmallBasic.Library.Primitive)"Gra Losowa Lotto Cyfry od 1 do 49");
-        tbxodp = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 150);
-        tbxodpo = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 200);
-        tbxodpow = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 250);
-        tbxodpowi = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 300);
-        tbxodpowiedz = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 350);
-        tbxo = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 400);
+        tbxodpowiedz1 = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 150);
+        tbxodpowiedz2 = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 200);
+        tbxodpowiedz3 = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 250);
+        tbxodpowiedz4 = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 300);
+        tbxodpowiedz5 = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 350);
+        tbxodpowiedz6 = Microsoft.SmallBasic.Library.Controls.AddTextBox(100, 400);
         btnzgadnij = Microsoft.SmallBasic.Library.Controls.AddButton((Microsoft.SmallBasic.Library.Primitive)"Losuj", 100, 100);
         // ButtonClicked fires for any button. The handler does not check which one was pressed,
         // which only works while "Losuj" is the sole button.
@@ -81,57 +81,57 @@ internal sealed class _SmallBasicProgram
     {
         // GetRandomNumber(49) - 1 yields 0 to 48. The displayed value is that plus one, for example a
         // raw 0 shows as 1.
-        wyl = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
-        pra = (wyl + 1);
-        Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodp, pra);
+        wylosowana1 = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
+        prawidlowa1 = (wylosowana1 + 1);
+        Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodpowiedz1, prawidlowa1);
         while (true)
         {
-            wylo = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
+            wylosowana2 = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
             // Comparing raw draws is enough, because adding 1 to each keeps distinct values
             // distinct.
-            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wyl != wylo))
+            if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(wylosowana1 != wylosowana2))
             {
-                praw = (wylo + 1);
-                Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodpo, praw);
+                prawidlowa2 = (wylosowana2 + 1);
+                Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodpowiedz2, prawidlowa2);
                 break;
             }
         }
         while (true)
         {
-            wylos = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
+            wylosowana3 = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
             if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And(
-                        (wyl != wylos), 
-                        (wylo != wylos))))
+                        (wylosowana1 != wylosowana3), 
+                        (wylosowana2 != wylosowana3))))
             {
-                prawi = (wylos + 1);
-                Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodpow, prawi);
+                prawidlowa3 = (wylosowana3 + 1);
+                Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodpowiedz3, prawidlowa3);
                 break;
             }
         }
         while (true)
         {
-            wyloso = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
+            wylosowana4 = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
             if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(
-                        (wyloso != wyl), 
-                        (wyloso != wylo)), 
-                        (wyloso != wylos))))
+                        (wylosowana4 != wylosowana1), 
+                        (wylosowana4 != wylosowana2)), 
+                        (wylosowana4 != wylosowana3))))
             {
-                prawid = (wyloso + 1);
-                Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodpowi, prawid);
+                prawidlowa4 = (wylosowana4 + 1);
+                Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodpowiedz4, prawidlowa4);
                 break;
             }
         }
         while (true)
         {
-            wylosowana = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
+            wylosowana5 = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
             if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(
-                        (wylosowana != wyl), 
-                        (wylosowana != wylo)), 
-                        (wylosowana != wylos)), 
-                        (wylosowana != wyloso))))
+                        (wylosowana5 != wylosowana1), 
+                        (wylosowana5 != wylosowana2)), 
+                        (wylosowana5 != wylosowana3)), 
+                        (wylosowana5 != wylosowana4))))
             {
-                prawidlowa = (wylosowana + 1);
-                Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodpowiedz, prawidlowa);
+                prawidlowa5 = (wylosowana5 + 1);
+                Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodpowiedz5, prawidlowa5);
                 break;
             }
         }
@@ -139,16 +139,16 @@ internal sealed class _SmallBasicProgram
         // ends. Each earlier loop excludes fewer.
         while (true)
         {
-            wy = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
+            wylosowana6 = (Microsoft.SmallBasic.Library.Math.GetRandomNumber(49) - 1);
             if (Microsoft.SmallBasic.Library.Primitive.ConvertToBoolean(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(Microsoft.SmallBasic.Library.Primitive.op_And(
-                        (wy != wyl), 
-                        (wy != wylo)), 
-                        (wy != wylos)), 
-                        (wy != wyloso)), 
-                        (wy != wylosowana))))
+                        (wylosowana6 != wylosowana1), 
+                        (wylosowana6 != wylosowana2)), 
+                        (wylosowana6 != wylosowana3)), 
+                        (wylosowana6 != wylosowana4)), 
+                        (wylosowana6 != wylosowana5))))
             {
-                pr = (wy + 1);
-                Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxo, pr);
+                prawidlowa6 = (wylosowana6 + 1);
+                Microsoft.SmallBasic.Library.Controls.SetTextBoxText(tbxodpowiedz6, prawidlowa6);
                 break;
             }
         }
